@@ -35,10 +35,10 @@ public class barrera_virus : MonoBehaviour
         if (win.activar)
         {
             start_move = false;
-            // A negative Lerp factor pushes the barrier away from the player once the level is
-            // won.
+            // A negative unclamped Lerp factor pushes the barrier away from the player once the
+            // level is won.
             speed = -1f;
-            transform.position = Vector2.Lerp(transform.position, player.position, speed * Time.deltaTime);
+            transform.position = Vector2.LerpUnclamped(transform.position, player.position, speed * Time.deltaTime);
         }
     }
     void OnTriggerEnter2D(Collider2D collision)
