@@ -55,7 +55,8 @@ public class contador_items : MonoBehaviour
             num_ui.text = num.ToString();
             restar_num = false;
         }
-        if (corazones != null)
+        // Unity serializes unassigned hearts as an empty array, so counters without them skip lives.
+        if (corazones != null && corazones.Length > 0)
         {
             // Lives are capped at 3 before the pickup is added, so for one frame the value can
             // read 4.

@@ -15,6 +15,8 @@ public class NivelTests : Escena
     {
         var contador = Crear<contador_items>();
         contador.num_ui = Crear<Text>();
+        // Unity serializes an unassigned array as empty, not null.
+        contador.corazones = new GameObject[0];
         return contador;
     }
 
