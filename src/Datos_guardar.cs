@@ -23,7 +23,7 @@ public class Datos_guardar : MonoBehaviour
             cargar = false;
         }
         // The singleton is only claimed in "Inicio". When it comes back there, the newest copy
-        // replaces the old one instead of being destroyed.
+        // takes over the old one's saved data and replaces it.
         if (SceneManager.GetActiveScene().name == "Inicio")
         {
             if (manager == null)
@@ -34,6 +34,9 @@ public class Datos_guardar : MonoBehaviour
             }
             else if (manager != this)
             {
+               nombre = manager.nombre;
+               niveles_desbloqueados = manager.niveles_desbloqueados;
+               nuevo_nivel = manager.nuevo_nivel;
                Destroy(manager.gameObject);
                DontDestroyOnLoad(gameObject);
                Debug.Log("nuevo"); 

@@ -83,6 +83,7 @@ public class MenuTests : Escena
         var vieja = Crear<Datos_guardar>();
         vieja.escrito = vieja.gameObject.AddComponent<Text>();
         vieja.escrito.text = "Ana";
+        vieja.niveles_desbloqueados = 3;
         vieja.guardar_datos();
         Frames(vieja, 1);
         Assert.Equal("Ana", vieja.nombre);
@@ -95,9 +96,14 @@ public class MenuTests : Escena
         Assert.True(vieja);
         SceneManager.LoadScene("Inicio");
         var nueva = Crear<Datos_guardar>();
+        nueva.escrito = nueva.gameObject.AddComponent<Text>();
         Frames(nueva, 2);
         Assert.False(vieja);
         Assert.Same(nueva, Datos_guardar.manager);
+        Assert.Equal(3, nueva.niveles_desbloqueados);
+        nueva.cargar = true;
+        Frames(nueva, 1);
+        Assert.Equal("Ana", nueva.escrito.text);
     }
 
     [Fact]
