@@ -15,11 +15,11 @@ public class bomba_parabolica : MonoBehaviour
 
     void Update()
     {
-        // The bomb gets an impulse every frame for about 0.1 s; Perpendicular of (2, d) is (-d,
-        // 2), giving an arc.
+        // For about 0.1 s the bomb is pushed at 60 impulses a second, scaled by the frame time so
+        // the throw doesn't grow with the frame rate; Perpendicular of (2, d) is (-d, 2): an arc.
         if (mover)
         {
-           rg.AddForce(Vector2.Perpendicular(new Vector2(2,direccion)) * 1f,ForceMode2D.Impulse);
+           rg.AddForce(Vector2.Perpendicular(new Vector2(2,direccion)) * 60f * Time.deltaTime,ForceMode2D.Impulse);
            time += Time.deltaTime;
            if (time > .1f)
            {

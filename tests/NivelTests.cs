@@ -101,10 +101,15 @@ public class NivelTests : Escena
         bomba.polvo = bomba.gameObject.AddComponent<Animator>();
         bomba.polvo.enabled = false;
         bomba.direccion = 1;
-        bomba.gameObject.SendMessage("Start");
-        Time.deltaTime = 0.05f;
-        Frames(bomba, 10);
-        Assert.Equal(new Vector2(-3, 6), bomba.rg.velocity);
+        // The same push at 16 and at 32 frames a second.
+        foreach (float dt in new[] { 1 / 16f, 1 / 32f })
+        {
+            bomba.rg.velocity = new Vector2(0, 0);
+            bomba.gameObject.SendMessage("Start");
+            Time.deltaTime = dt;
+            Frames(bomba, 10);
+            Assert.Equal(new Vector2(-7.5f, 15), bomba.rg.velocity);
+        }
 
         bomba.gameObject.SendMessage("OnTriggerEnter2D", Crear<BoxCollider2D>("Player", "Player"));
         Assert.False(bomba.polvo.enabled);
