@@ -44,6 +44,7 @@ public class Boss_controller : MonoBehaviour
 
     public float time_cambios;
     bool comenzar_contar;
+    bool salto_pedido;
 
     [Header("detectar ground")]
     public bool is_ground;
@@ -195,16 +196,21 @@ public class Boss_controller : MonoBehaviour
             if (comenzar_contar)
             {
                 time_cambios += Time.deltaTime;
-                // Walking resumes only after 3 seconds, once the tracking jump is over and the
-                // boss has landed.
+                // After 3 seconds the jump is asked for once; walking resumes once Jump has ended
+                // it (salto back to false), the tracking is over and the boss has landed.
                 if (time_cambios > 3)
                 {
-                    salto = true;
-                    if (salto == true && salto_rastreo == false && is_ground == true)
+                    if (salto_pedido == false)
+                    {
+                        salto = true;
+                        salto_pedido = true;
+                    }
+                    if (salto == false && salto_rastreo == false && is_ground == true)
                     {
                         caminar = true;
                         time_cambios = 0; 
                         comenzar_contar = false;
+                        salto_pedido = false;
                     }
                 }
 

@@ -93,12 +93,21 @@ public class BossTests : Escena
 
         boss.iniciar = boss.caminar = true;
         boss.cuantos_saltos = 0;
+        boss.what_is_ground = 1;
+        Crear<BoxCollider2D>("suelo");
         Frames(boss, 1);
         Assert.False(boss.caminar);
         Frames(boss, 25);
         Assert.False(boss.salto);
         Frames(boss, 10);
         Assert.True(boss.salto);
+        Assert.False(boss.caminar);
+
+        // Jump ends the jump; on the ground, walking resumes and no new jump is asked for.
+        boss.salto = false;
+        Frames(boss, 2);
+        Assert.True(boss.caminar);
+        Assert.False(boss.salto);
     }
 
     [Fact]
