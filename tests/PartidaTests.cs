@@ -4,10 +4,10 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The scripts the first commit named but did not hold: the clock, the curtain, the kill counter
-/// and the goal, each through the script that uses it.
+/// The level's clock and winning time, the scene curtain, the kill counter and the goal, each
+/// through the script that uses it.
 /// </summary>
-public class FaltantesTests : Escena
+public class PartidaTests : Escena
 {
     [Fact]
     public void El_reloj_cuenta_y_al_morir_el_boss_fija_el_tiempo_ganador()
