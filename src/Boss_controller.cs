@@ -11,7 +11,7 @@ public class Boss_controller : MonoBehaviour
     public Animator anim;
     public int direccion;
 
-    private bool facingRight;
+    private bool girar;
 
     [Header("Estados del enemigo")]
     public bool iniciar;
@@ -106,9 +106,9 @@ public class Boss_controller : MonoBehaviour
         sonido_salto.enabled = !is_ground;
         sonido_caida.enabled = is_ground;
 
-        // A wall hit sets facingRight, and Flip clears it again, so each wall contact turns the
+        // A wall hit sets girar, and Flip clears it again, so each wall contact turns the
         // boss exactly once.
-        if (facingRight == true)
+        if (girar == true)
         {
            Flip(); 
         }
@@ -247,7 +247,7 @@ public class Boss_controller : MonoBehaviour
         {
             // Only toggles the flag here; the actual flip happens in Update so the scale and
             // direction change together.
-            facingRight = !facingRight;
+            girar = !girar;
 
         }
         if (collision.gameObject.CompareTag("Player"))
@@ -258,7 +258,7 @@ public class Boss_controller : MonoBehaviour
 
      void Flip()
      {
-         facingRight = !facingRight;
+         girar = !girar;
          Vector3 theScale = transform.localScale;
          theScale.x *= -1;
          transform.localScale = theScale;
